@@ -383,7 +383,7 @@ namespace TT_Supercars1
         //CheckAcceleration Proccess that Amends the players stack after the loss/win of every round and informs the user of a win loss.
         private void checkAcceleration()
         {
-            if (playerCards[0].acceleration > cpuCards[0].acceleration)
+            if (playerCards[0].acceleration < cpuCards[0].acceleration)
             {
                 playerCards.Add(playerCards.Count, cpuCards[0]);
                 cpuCards.Remove(0);
