@@ -30,6 +30,8 @@ namespace Tests
 
         SP_Game Game => (SP_Game)phone.Page;
 
+        string ImageShown => ((BitmapImage)((Image)Game.FindName("image1")).Source).UriSource.OriginalString;
+
         string Text(string name) => ((TextBlock)Game.FindName(name)).Text;
 
         Dictionary<int, cards> Hand(string field) => (Dictionary<int, cards>)typeof(SP_Game).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Game);
@@ -60,7 +62,7 @@ namespace Tests
             Assert.Equal(12, Hand("cpuCards").Count);
             Assert.Equal(24, Hand("playerCards").Values.Concat(Hand("cpuCards").Values).Select(c => c.inumber).Distinct().Count());
             cards shown = Hand("playerCards")[0];
-            Assert.Equal("Images/card" + shown.inumber + ".jpg", ((BitmapImage)((Image)Game.FindName("image1")).Source).UriSource.OriginalString);
+            Assert.Equal("Images/card" + shown.inumber + ".jpg", ImageShown);
             Assert.Equal(new[] { shown.topSpeed + " ", shown.acceleration + " ", "£" + shown.price + " ", shown.bhp + " ", shown.engineCap + " ", shown.rpm + " " },
                 Enumerable.Range(1, 6).Select(n => Text("stat_" + n)));
 
@@ -124,7 +126,7 @@ namespace Tests
             Assert.Contains(message, Tap("rectangle1"));
 
             Assert.Equal((result, "Game Over"), (Text("textBlock1"), Text("text_1")));
-            Assert.Equal("Images/card.jpg", ((BitmapImage)((Image)Game.FindName("image1")).Source).UriSource.OriginalString);
+            Assert.Equal("Images/card.jpg", ImageShown);
             Assert.All(Enumerable.Range(1, 6), n => Assert.Equal(Visibility.Collapsed, ((UIElement)Game.FindName("rectangle" + n)).Visibility));
             Assert.All(new[] { "btn1", "btn2", "textBlock1" }, b => Assert.Equal(Visibility.Visible, ((UIElement)Game.FindName(b)).Visibility));
             Assert.Equal("nothing is there: rectangle1\n", Tap("rectangle1"));

@@ -117,18 +117,19 @@ public class Phone
 
     void Show()
     {
-        if (Page == null)
+        PhoneApplicationPage page = Page;
+        if (page == null)
         {
             Console.WriteLine("(nothing is shown)");
             return;
         }
-        Console.WriteLine("== " + Page.GetType().Name);
-        foreach (FrameworkElement e in Page.Tree(true).OfType<FrameworkElement>().Where(e => e.Name != null))
+        Console.WriteLine("== " + page.GetType().Name);
+        foreach (FrameworkElement e in page.Tree(true).OfType<FrameworkElement>().Where(e => e.Name != null))
         {
             object value = e is TextBlock text ? text.Text : e is ContentControl control ? control.Content : ((e as Image)?.Source as BitmapImage)?.UriSource;
             Console.WriteLine("  " + e.Name + (value == null ? "" : ": " + value));
         }
-        foreach (ApplicationBarMenuItem item in Page.ApplicationBar?.MenuItems ?? new object[0])
+        foreach (ApplicationBarMenuItem item in page.ApplicationBar?.MenuItems ?? new object[0])
         {
             Console.WriteLine("  menu: " + item.Text);
         }
