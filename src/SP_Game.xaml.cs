@@ -77,10 +77,10 @@ namespace TT_Supercars1
             //Retriving the random cards that will be used in the users list
             for (int i = 0; i < halfList; i++)
             {
-                // Next(Count) returns 0 to Count-1, and Count shrinks by one with every card
-                // dealt, so the range of keys tried narrows as dealing goes on. A 0 is turned into
-                // 1 because the card keys start at 1.
-                int randomNo = rgen.Next(cardList.Count);
+                // The keys run from 1 to the deck's size (the cards left plus those dealt), so
+                // every card that is left is as likely to be drawn. A 0 would be turned into 1
+                // because the card keys start at 1.
+                int randomNo = rgen.Next(1, cardList.Count + playerCards.Count + 1);
                 if (randomNo <= 0)
                 {
                     randomNo = 1;
@@ -623,8 +623,12 @@ namespace TT_Supercars1
         //Remove the previous page from the back stack
         protected override void OnNavigatedTo(System.Windows.Navigation.NavigationEventArgs e)
         {
-            // The previous page is removed, so GoBack here lands on the page before it.
-            NavigationService.RemoveBackEntry();
+            // The previous page is removed when this page is opened, so GoBack here lands on the
+            // page before it. Coming back to this page removes nothing more.
+            if (e.NavigationMode == System.Windows.Navigation.NavigationMode.New)
+            {
+                NavigationService.RemoveBackEntry();
+            }
 
             base.OnNavigatedTo(e);
         }

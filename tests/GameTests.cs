@@ -68,6 +68,17 @@ namespace Tests
 
             phone.Run("back");
             Assert.IsType<MainPage>(phone.Page);
+
+            // Any card of the deck can be dealt to the player.
+            HashSet<int> dealt = new HashSet<int>();
+            for (int game = 0; game < 60; game++)
+            {
+                phone.Run("tap btn_sp");
+                phone.Run("tap button1");
+                dealt.UnionWith(Hand("playerCards").Values.Select(c => c.inumber));
+                phone.Run("back");
+            }
+            Assert.Equal(24, dealt.Count);
         }
 
         [Fact]
@@ -151,12 +162,13 @@ namespace Tests
         [Theory]
         [InlineData("tap btn2")]
         [InlineData("menu main menu")]
-        public void MainMenu_ReturnsToTheMenu(string command)
+        [InlineData("switch", "menu main menu")]
+        public void MainMenu_ReturnsToTheMenu(params string[] commands)
         {
             Deal(new[] { Strong() }, new[] { Weak() });
             phone.Run("tap rectangle1");
 
-            Assert.True(phone.Run(command));
+            Assert.All(commands, command => Assert.True(phone.Run(command)));
 
             Assert.IsType<MainPage>(phone.Page);
             Assert.False(phone.Run("back"));

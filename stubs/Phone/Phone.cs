@@ -37,7 +37,7 @@ public class Phone
     }
 
     /// <summary>
-    /// Runs one console command: tap NAME, menu TEXT or back. False when the app has ended.
+    /// Runs one console command: tap NAME, menu TEXT, back or switch. False when the app has ended.
     /// </summary>
     public bool Run(string line)
     {
@@ -69,8 +69,15 @@ public class Phone
                     return Step(app.RootFrame.Navigation.GoBack);
                 }
                 return Close();
+            case "switch":
+                return Step(() =>
+                {
+                    PhoneApplicationService.Current.OnDeactivated();
+                    PhoneApplicationService.Current.OnActivated();
+                    app.RootFrame.Navigation.Resume();
+                });
             default:
-                Console.WriteLine("commands: tap NAME, menu TEXT, back");
+                Console.WriteLine("commands: tap NAME, menu TEXT, back, switch");
                 return true;
         }
         Console.WriteLine("nothing is there: " + argument);

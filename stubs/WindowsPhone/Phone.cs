@@ -11,8 +11,20 @@ using Microsoft.Phone.Shell;
 
 namespace System.Windows.Navigation
 {
+    public enum NavigationMode
+    {
+        New,
+        Back
+    }
+
     public class NavigationEventArgs : EventArgs
     {
+        internal NavigationEventArgs(NavigationMode mode)
+        {
+            NavigationMode = mode;
+        }
+
+        public NavigationMode NavigationMode { get; }
     }
 
     public class NavigationFailedEventArgs : EventArgs
@@ -67,12 +79,20 @@ namespace System.Windows.Navigation
             {
                 back.Push((Microsoft.Phone.Controls.PhoneApplicationPage)frame.Content);
             }
-            Show(page);
+            Show(page, NavigationMode.New);
         }
 
         public void GoBack()
         {
-            Show(back.Pop());
+            Show(back.Pop(), NavigationMode.Back);
+        }
+
+        /// <summary>
+        /// Shows the current page again, as the phone does when the user comes back to the app.
+        /// </summary>
+        internal void Resume()
+        {
+            Show((Microsoft.Phone.Controls.PhoneApplicationPage)frame.Content, NavigationMode.Back);
         }
 
         public void RemoveBackEntry()
@@ -83,11 +103,11 @@ namespace System.Windows.Navigation
             }
         }
 
-        void Show(Microsoft.Phone.Controls.PhoneApplicationPage page)
+        void Show(Microsoft.Phone.Controls.PhoneApplicationPage page, NavigationMode mode)
         {
             page.NavigationService = this;
             frame.Content = page;
-            NavigationEventArgs e = new NavigationEventArgs();
+            NavigationEventArgs e = new NavigationEventArgs(mode);
             frame.OnNavigated(e);
             page.NavigatedTo(e);
         }
@@ -188,6 +208,16 @@ namespace Microsoft.Phone.Shell
         internal void OnClosing()
         {
             Closing?.Invoke(this, new ClosingEventArgs());
+        }
+
+        internal void OnDeactivated()
+        {
+            Deactivated?.Invoke(this, new DeactivatedEventArgs());
+        }
+
+        internal void OnActivated()
+        {
+            Activated?.Invoke(this, new ActivatedEventArgs());
         }
     }
 
