@@ -78,13 +78,8 @@ namespace TT_Supercars1
             for (int i = 0; i < halfList; i++)
             {
                 // The keys run from 1 to the deck's size (the cards left plus those dealt), so
-                // every card that is left is as likely to be drawn. A 0 would be turned into 1
-                // because the card keys start at 1.
+                // every card that is left is as likely to be drawn.
                 int randomNo = rgen.Next(1, cardList.Count + playerCards.Count + 1);
-                if (randomNo <= 0)
-                {
-                    randomNo = 1;
-                }
                 cards car;
                 if (cardList.TryGetValue(randomNo, out car))
                 {
